@@ -1,36 +1,82 @@
 namespace com.ixlalix.RAMModel
 {
     /// <summary>
-    /// Copies the source register into the destination; the source keeps its value.
+    /// A type III statement
     /// </summary>
     public class CStatementTransfer : CAbstractStatement
     {
-        private readonly int ziSourceRegisterPosition;
-        private readonly int ziDestRegisterPosition;
+        /// <summary>
+        /// The source position
+        /// </summary>
+        private readonly int ziSourcePosition;
 
-        public CStatementTransfer(int iSourceRegisterPosition, int iDestRegisterPosition)
+        /// <summary>
+        /// The destination position
+        /// </summary>
+        private readonly int ziDestinationPosition;
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="sourcePosition">The source position</param>
+        /// <param name="destinationPosition">The destination position</param>
+        public CStatementTransfer(int sourcePosition, int destinationPosition)
         {
-            CContract.Assert((iSourceRegisterPosition >= 1), "iSourceRegisterPosition >= 1");
-            CContract.Assert((iDestRegisterPosition >= 1), "iDestRegisterPosition >= 1");
+            // Both positions are 1-based; the source may equal the destination, which is handled
+            // as a no-op when run.
+            CContract.Assert(sourcePosition >= 1, "sourcePosition >= 1");
+            CContract.Assert(destinationPosition >= 1, "destinationPosition >= 1");
 
-            this.ziSourceRegisterPosition = iSourceRegisterPosition;
-            this.ziDestRegisterPosition = iDestRegisterPosition;
+            ziSourcePosition = sourcePosition;
+            ziDestinationPosition = destinationPosition;
         }
 
+        /// <summary>
+        /// The source position
+        /// </summary>
+        public int SourcePosition
+        {
+            get { return ziSourcePosition; }
+        }
+
+        /// <summary>
+        /// The destination position
+        /// </summary>
+        public int DestinationPosition
+        {
+            get { return ziDestinationPosition; }
+        }
+
+        /// <summary>
+        /// Executes the statement
+        /// </summary>
+        /// <param name="machine">The machine that the statement runs on</param>
+        /// <returns>The statement result</returns>
         protected override IStatementResult DoExecute(IMachine machine)
         {
-            // Reading first also extends the tape to the source position, so an unset source
-            // copies 0.
-            long value = machine.Tape.GetValue(this.ziSourceRegisterPosition);
+            // Just keep that value where it is
+            if (ziSourcePosition == ziDestinationPosition)
+            {
+                return new CStatementResult();
+            }
 
-            machine.Tape.SetValue(value, this.ziDestRegisterPosition);
+            // The source is read first and then written, so the source cell itself is left
+            // unchanged.
+            long lSourceValue = machine.Tape.GetValue(ziSourcePosition);
+            // The destination is overwritten, so the value it held before is lost.
+            machine.Tape.SetValue(lSourceValue, ziDestinationPosition);
 
             return new CStatementResult();
         }
+
+        /// <summary>
+        /// Returns a text representation of the statement
+        /// </summary>
+        /// <returns>The text representation of the statement</returns>
         public override string GetAsText()
         {
-            return "t(" + this.ziSourceRegisterPosition + "," + this.ziDestRegisterPosition + ")";
+            // Gives the short notation, for example copying cell 2 into cell 4 reads as t(2,4).
+            return "t(" + ziSourcePosition + "," + ziDestinationPosition + ")";
         }
-
     }
 }

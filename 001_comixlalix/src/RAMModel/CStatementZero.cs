@@ -1,26 +1,57 @@
 namespace com.ixlalix.RAMModel
 {
     /// <summary>
-    /// Sets a register to 0, growing the tape if the register lies beyond its end.
+    /// A type V statement
     /// </summary>
     public class CStatementZero : CAbstractStatement
     {
-        private readonly int ziRegisterPosition;
-        public CStatementZero(int iRegisterPosition)
+        /// <summary>
+        /// The position
+        /// </summary>
+        private readonly int ziPosition;
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="position">The position</param>
+        public CStatementZero(int position)
         {
-            // Register positions are 1-based; 0 is rejected at construction time, not at run time.
-            CContract.Assert((iRegisterPosition >= 1), "iRegisterPosition >= 1");
-            this.ziRegisterPosition = iRegisterPosition;
+            // Tape positions are 1-based, so a position below 1 is rejected at construction rather
+            // than at run time.
+            CContract.Assert(position >= 1, "position >= 1");
+
+            ziPosition = position;
         }
+
+        /// <summary>
+        /// The position
+        /// </summary>
+        public int Position
+        {
+            get { return ziPosition; }
+        }
+
+        /// <summary>
+        /// Executes the statement
+        /// </summary>
+        /// <param name="machine">The machine that the statement runs on</param>
+        /// <returns>The statement result</returns>
         protected override IStatementResult DoExecute(IMachine machine)
         {
-            machine.Tape.SetValue(0, this.ziRegisterPosition);
+            // The cell is cleared without being read, so its prior value never affects the result.
+            machine.Tape.SetValue(0, ziPosition);
 
             return new CStatementResult();
         }
+
+        /// <summary>
+        /// Returns a text representation of the statement
+        /// </summary>
+        /// <returns>The text representation of the statement</returns>
         public override string GetAsText()
         {
-            return "z(" + this.ziRegisterPosition + ")";
+            // Gives the short notation, for example clearing cell 2 reads as z(2).
+            return "z(" + ziPosition + ")";
         }
     }
 }

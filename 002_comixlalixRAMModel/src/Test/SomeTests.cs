@@ -16,6 +16,27 @@ namespace com.ixlalix.RAMModel.Test {
         }
 
         [TestMethod]
+        public void MaxAllowedStepsSetsTheLimit() {
+            IProgram p = new CProgram( new IStatement[] { new CStatementAddOne( 1 ), new CStatementAddOne( 1 ) } );
+            Assert.AreEqual<long>( 2, new CMachine( 2, new long[] { } ).Execute( p ) );
+            Assert.ThrowsExactly<com.ixlalix.CLoopDetectedException>( () => new CMachine( 1, new long[] { } ).Execute( p ) );
+        }
+
+        [TestMethod]
+        public void ProgramInCodeReportsEveryState() {
+            IProgram p = new CProgram( new IStatement[] { new CStatementSet( 7, 3 ), new CStatementZero( 2 ), new CStatementTransfer( 3, 1 ) } );
+            CMachine machine = new CMachine( new long[] { 5, 6 } );
+            System.Collections.Generic.List<string> states = new System.Collections.Generic.List<string>();
+            machine.NotifyProcessingState += ( sender, e ) => states.Add( e.MachineState.GetAsText() );
+            Assert.AreEqual<long>( 7, machine.Execute( p ) );
+            CollectionAssert.AreEqual( new string[] {
+                "00000 00001 i(7,3)      005 006 ",
+                "00001 00002 z(2)        005 006 007 ",
+                "00002 00003 t(3,1)      005 000 007 ",
+                "00003 00004             007 000 007 " }, states );
+        }
+
+        [TestMethod]
         public void XMinus1_WhenXIsGreaterThanOne() {
             // Input registers are passed in order, so the single element here is x.
             IProgram p = new CProgramXMinus1();

@@ -198,19 +198,19 @@ namespace com.ixlalix.RAMModel.Parsing
             public CStatementParserCondition() : base('c') { }
             protected override IStatement DoParse(string sArgument)
             {
-               // Exactly three numbers: test register, jump target when zero, jump target
-               // otherwise.
+               // Exactly three numbers: the two registers compared, and the jump target when
+               // they hold equal values.
                string[] arguments = sArgument.Split(',');
                 if (arguments.Length == 3)
                 {
                     try
                     {
-                        int iTestRegisterPosition = (int)uint.Parse(arguments[0]);
-                        // Jump targets are 1-based statement positions; a target past the end
+                        int iLeftRegisterPosition = (int)uint.Parse(arguments[0]);
+                        int iRightRegisterPosition = (int)uint.Parse(arguments[1]);
+                        // The jump target is a 1-based statement position; a target past the end
                         // halts the machine.
-                        int iZeroStatementIndex = (int)uint.Parse(arguments[1]);
-                        int iNonZeroStatementIndex = (int)uint.Parse(arguments[2]);
-                        IStatement statement = new CStatementCondition(iTestRegisterPosition, iZeroStatementIndex, iNonZeroStatementIndex);
+                        int iEqualStatementIndex = (int)uint.Parse(arguments[2]);
+                        IStatement statement = new CStatementCondition(iLeftRegisterPosition, iRightRegisterPosition, iEqualStatementIndex);
                         return statement;
                     }
                     catch (Exception)
