@@ -55,9 +55,13 @@ namespace com.ixlalix
         {
             if (!bResult)
             {
-                // The template is used as the message as-is; neither the condition text nor the
-                // infoes are put into it.
+                // Each info's value takes the place of {Name} in the template; the condition text
+                // is not put into it.
                 string sMessage = sMessageTemplate;
+                foreach (CContractInfo info in infoes)
+                {
+                    sMessage = sMessage.Replace("{" + info.Name + "}", Convert.ToString(info.Value));
+                }
                 if (typeof(EX) == typeof(CContractException))
                 {
                     throw new CContractException(sMessage);
