@@ -26,9 +26,7 @@ namespace com.ixlalix.RAMModel
                     List<long> initialValues = new List<long>();
                     for (int i = 1; i < args.Length; i++)
                     {
-                        // Casting through int turns values above int.MaxValue into negatives,
-                        // which then fail the tape's non-negative check when written.
-                        initialValues.Add((int)uint.Parse(args[i]));
+                        initialValues.Add(uint.Parse(args[i]));
                     }
 
                     try

@@ -108,9 +108,7 @@ namespace com.ixlalix.RAMModel.Parsing
             {
                 CContract.AssertIsNotEmpty("source", source);
 
-                // A one-character token such as "z" makes source[1] throw IndexOutOfRangeException
-                // rather than a CParsingException.
-                if (source[0] == this.zcFunctionName && source[1] == '(' && source[source.Length-1] == ')')
+                if (source.Length > 1 && source[0] == this.zcFunctionName && source[1] == '(' && source[source.Length-1] == ')')
                 {
                     // Strips the name and both parentheses: "t(2,3)" gives "2,3".
                     string sArgument = source.Substring(2, source.Length - 3);
