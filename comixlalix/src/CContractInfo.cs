@@ -29,15 +29,15 @@ namespace com.ixlalix
         /// Constructor
         /// </summary>
         /// <param name="sName">The name</param>
-        /// <param name="sValue">The value</param>
-        public CContractInfo(string sName, object sValue)
+        /// <param name="oValue">The value</param>
+        public CContractInfo(string sName, object oValue)
         {
             // The name and value are stored as given, with no check, so either may be null and
             // later readers must allow for that.
             Name = sName;
             // The value is kept as an object reference, so a mutable value can change after this
             // info is built.
-            Value = sValue;
+            Value = oValue;
         }
     }
 }

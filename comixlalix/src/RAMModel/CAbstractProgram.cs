@@ -25,9 +25,9 @@ namespace com.ixlalix.RAMModel
         {
             get 
             {
-                foreach (IStatement zStatement in this.zStatements)
+                foreach (IStatement statement in this.zStatements)
                 {
-                    yield return zStatement;
+                    yield return statement;
                 }
             }
         }
